@@ -25,7 +25,7 @@ public class MainMenuController : MonoBehaviour
 
 
 		MMAnimation ();
-		TenlogixAds.logScreen ("MainMenu");
+		MelrovikAds.logScreen ("MainMenu");
 	}
 
 	//Level Selection Panel Animation
