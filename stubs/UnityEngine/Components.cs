@@ -86,7 +86,7 @@ namespace UnityEngine
 	public class Animation : Behaviour
 	{
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState> ();
-		AnimationState playing;
+		internal AnimationState playing;
 		public AnimationClip clip;
 		public WrapMode wrapMode;
 
@@ -121,7 +121,7 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		readonly Dictionary<string, object> values = new Dictionary<string, object> ();
+		internal readonly Dictionary<string, object> values = new Dictionary<string, object> ();
 
 		public void SetFloat (string name, float value) => values [name] = value;
 		public void SetBool (string name, bool value) => values [name] = value;
