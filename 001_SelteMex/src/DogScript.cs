@@ -66,6 +66,7 @@ public class DogScript : MonoBehaviour
 		{
 			gameManager.StartCoroutine("LevelFailed");
 		}
+		SliderUpdate ();
 	}
 
 

@@ -68,6 +68,7 @@ public bool addsshow;
 public void PauseGame(){
 		
 	buttonClickSound.audio.Play();
+	soundtemp = PlayerPrefs.GetInt("Sound");
 	UI_PausePanel.GetComponent<EasyTween>().OpenCloseObjectAnimation();
 	UI_InGame.SetActive(false);
 	UI_PauseButton.SetActive(false);

@@ -11,6 +11,8 @@ public class C17Controller : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         OpenDoors();
+        if (DemoStart)
+            StartCoroutine(TakeOffMode());
 	}
 	
 	// Update is called once per frame
