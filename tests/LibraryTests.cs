@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -14,5 +15,21 @@ public class LibraryTests
 		Assert.Equal (0, Currency.GetCoinAmount ());
 		PlayerPrefs.SetInt ("Coins", 12);
 		Assert.Equal (12, Currency.GetCoinAmount ());
+	}
+
+	[Fact]
+	public void PoolHandsOutInactiveCopiesThenNullAndRefillsADestroyedSlot ()
+	{
+		var pool = new GameObject ("Pool").AddComponent<Pool> ();
+		pool.CreatePool (new GameObject ("Coin"), 2);
+		Assert.Equal (2, Engine.objects.Count (o => o.name == "Coin(Clone)" && !o.activeSelf));
+		var first = pool.GetObject ();
+		var second = pool.GetObject ();
+		Assert.True (first.activeSelf && second.activeSelf && first != second);
+		Assert.Null (pool.GetObject ());
+		Object.Destroy (first);
+		Assert.Null (pool.GetObject ());
+		var refill = pool.GetObject ();
+		Assert.True (refill && refill != first && refill.activeSelf);
 	}
 }
