@@ -32,7 +32,7 @@ namespace UnityEngine
 
 		public static void Destroy (Object obj)
 		{
-			var go = obj as GameObject ?? ((Component)obj).gameObject;
+			var go = (GameObject)obj;
 			go.SetActive (false);
 			go.destroyed = true;
 			go.components.ForEach (c => c.destroyed = true);
