@@ -44,7 +44,7 @@ namespace UnityEngine
 		static void Each (Func<MonoBehaviour, bool> ready, Action<MonoBehaviour> act)
 		{
 			foreach (var b in objects.ToArray ().SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToArray ())
-				if (!b.destroyed && b.gameObject.activeInHierarchy && ready (b))
+				if (b.gameObject.activeInHierarchy && ready (b))
 					act (b);
 		}
 
