@@ -66,6 +66,14 @@ public class LevelTests
 			Assert.Equal (scene == 1 || scene == 4 ? "Nothing found" : null, Play.Get<Text> ("PoppupText").text);
 			Assert.Equal (scene == 7 ? 1 - 60 / 715f : 0, Play.Get<Slider> ("DistanceSlider").value, 4);
 		}
+		Play.Load (4);
+		Play.Tap ("UI", "HintOK");
+		Play.Tap ("UI", "DogSniff");
+		Engine.Run (2);
+		Play.Find ("Dog").transform.position = new Vector3 (28, 200, 0);
+		Engine.Run (2.1f);
+		Assert.True (Shown ("AttackButton"));
+		Assert.False (Shown ("Poppup"));
 	}
 
 	[Fact]

@@ -15,6 +15,9 @@ public class LibraryTests
 		Assert.Equal (0, Currency.GetCoinAmount ());
 		PlayerPrefs.SetInt ("Coins", 12);
 		Assert.Equal (12, Currency.GetCoinAmount ());
+		PlayerPrefs.SetInt ("Coins", 20);
+		Currency.UpdateCoins (5, false);
+		Assert.Equal (25, Currency.GetCoinAmount ());
 	}
 
 	[Fact]

@@ -24,6 +24,7 @@ public class Currency
 		
 		public static void UpdateCoins (int coins, bool deductCoins)
 		{
+				ManagePlayerPrefs ();
 				if (deductCoins == false) {
 						_Coins = _Coins + coins;
 				} else {

@@ -246,9 +246,7 @@ public class DogScript : MonoBehaviour
 	IEnumerator ItemFoundBark ()
 	{		
 		yield return new WaitForSeconds (0.5f);
-		// Clears itemFound half a second after a find, then swaps the sniff button for the attack
-		// button.
-		itemFound = false;
+		// Half a second after a find, swaps the sniff button for the attack button.
 		sniffButton.SetActive (false);
 		attackButton.SetActive (true);
 	}
