@@ -246,6 +246,7 @@ public class LevelTests
 	public void PartnerWalksTowardTheDogUntilWithin15 ()
 	{
 		Play.Load (1);
+		Play.Tap ("UI", "HintOK");
 		Transform partner = Play.Find ("Partner").transform, dog = Play.Find ("Dog").transform;
 		var before = Vector3.Distance (partner.position, dog.position);
 		Engine.Frame ();

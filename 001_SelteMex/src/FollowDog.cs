@@ -21,8 +21,8 @@ public class FollowDog : MonoBehaviour
 		if (Vector3.Distance (_transform.position, dog.position) > 15) {
 			animator.SetFloat ("speed", 0.3f);
 			_transform.LookAt (dog.position);
-			// Step is 0.1 per frame, not scaled by deltaTime.
-			_transform.Translate (0, 0, 0.1f);
+			// 6 units a second of game time, so the follower stands still while time is stopped.
+			_transform.Translate (0, 0, 6 * Time.deltaTime);
 		} else {
 			animator.SetFloat ("speed", 0);			
 		}

@@ -11,10 +11,16 @@ public class PelderixAdExampleScript : MonoBehaviour, IuserInIcentivizedCallback
 	// Use this for initialization
 	      void Start ()
 	      {
-			// Handlers are added in Start and never removed.
+			// Handlers are added in Start and removed in OnDestroy.
 			GooglePlayCenterWrapper.onSignInFailedEvent += GoogleGameCenterSignInFailed;
 			GooglePlayCenterWrapper.onSignInSucceededEvent += GoogleGameCenterSignInSucceded;
 	      }
+
+	void OnDestroy ()
+	{
+		GooglePlayCenterWrapper.onSignInFailedEvent -= GoogleGameCenterSignInFailed;
+		GooglePlayCenterWrapper.onSignInSucceededEvent -= GoogleGameCenterSignInSucceded;
+	}
 
 	public void GoogleGameCenterSignInFailed()
 	{

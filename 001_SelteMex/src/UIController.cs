@@ -55,7 +55,6 @@ public bool addsshow;
 		} else {
 			Time.timeScale = 0;
 		}
-		Time.timeScale = 0;
 	}
 	
 	void Update(){

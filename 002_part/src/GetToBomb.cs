@@ -19,9 +19,8 @@ public class GetToBomb : MonoBehaviour {
 	void Update () {
 		if(Vector3.Distance(_transform.position, bomb.position) > distance ){
 			_transform.LookAt(bomb.position);
-			// LookAt first, so this 0.07-unit local step heads at the bomb; at 60 fps that's 4.2
-			// units per second.
-			_transform.Translate(0, 0, 0.07f);
+			// LookAt first, so this local step of 4.2 units a second of game time heads at the bomb.
+			_transform.Translate(0, 0, 4.2f * Time.deltaTime);
 
 		}
 		else{

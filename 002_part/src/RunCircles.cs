@@ -12,7 +12,6 @@ public class RunCircles : MonoBehaviour {
 
 
 	void Start () {
-		destroy = false;
 		i = 0;
 		previousWaypoint = 0;
 		currentWaypoint = 0;

@@ -12,7 +12,6 @@ public class RunCircles2 : MonoBehaviour {
 
 
 	void Start () {
-		destroy = false;
 		previousWaypoint = 0;
 		currentWaypoint = 0;
 		transform.LookAt (waypoint [currentWaypoint].transform);
