@@ -39,7 +39,6 @@ public class DogScript : MonoBehaviour
 	public Transform bomb;
 
 
-	private Vector3 vel;
 	public GameManager gameManager;
 
 	void Start ()
@@ -191,8 +190,7 @@ public class DogScript : MonoBehaviour
 	public void Attack ()
 	{
 		if (!animation.IsPlaying (animation ["Jump High2"].name)) {
-			vel = GetComponent<CharacterController> ().velocity;
-			Debug.Log (vel);
+			Debug.Log (GetComponent<CharacterController> ().velocity);
 			isAttacking = true;
 			GetComponent<AudioSource> ().clip = attack;
 			GetComponent<AudioSource> ().Play ();
