@@ -31,8 +31,8 @@ public class MainMenuController : MonoBehaviour
 	//Level Selection Panel Animation
 	public void LSAnimation ()
 	{
-		foreach (GameObject i in LSPanel) {
-			i.GetComponent<EasyTween> ().OpenCloseObjectAnimation ();
+		foreach (GameObject panel in LSPanel) {
+			panel.GetComponent<EasyTween> ().OpenCloseObjectAnimation ();
 		}
 	}
 
@@ -41,8 +41,8 @@ public class MainMenuController : MonoBehaviour
 	//Main Menu Panel Animation 
 	public void MMAnimation ()
 	{
-		foreach (GameObject i in MMPanel) {
-			i.GetComponent<ActivateOnEnable> ().StartCoroutine ("PlayTween");
+		foreach (GameObject panel in MMPanel) {
+			panel.GetComponent<ActivateOnEnable> ().StartCoroutine ("PlayTween");
 		}
 	}
 
